@@ -1,0 +1,1 @@
+using UnityEngine;public class SkyboxChanger:MonoBehaviour{public Material[] Skyboxes;UnityEngine.UI.Dropdown _dropdown;public void Awake(){_dropdown=GetComponent<UnityEngine.UI.Dropdown>();}public void ChangeSkybox(){RenderSettings.skybox=Skyboxes[_dropdown.value];}}

@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class manage_animation : MonoBehaviour {
+
+    
+  private static Transform me;
+
+    /// <summary>
+    /// Stretches the marker's z scale from point1 to point2, assuming a unit length of 50; with z
+    /// scale 2 and a distance of 100, z becomes 0.5 * 2 = 1.
+    /// </summary>
+    public static void set_point(Vector3 point1, Vector3 point2,parent_follower p)       
+    {
+        p.setup(me.transform.GetChild(0));
+        me.position = point1;
+        me.LookAt(point2);
+        Vector3 angles = me.localScale;
+        angles.z = (1 / angles.z);
+        angles.z = angles.z * (Vector3.Distance(point1, point2)/50);
+        me.localScale = angles;
+        p.destination = point2;
+
+    }
+
+    void Start()
+    {
+        me = this.transform;
+    }
+
+    void Update()
+    {
+        // Counts frames, not seconds, so the value depends on frame rate.
+        if (car_speed_monitor.start_timer)
+        {
+            car_speed_monitor.time++;
+        }
+    }
+
+
+}
