@@ -67,7 +67,7 @@ public class CoinManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Deducts only when the saved balance covers v; the coins field and labels are left unchanged.
+    /// Deducts only when the saved balance covers v; the coins field and labels follow the spend.
     /// </summary>
     public static void GrabCoins(int v)
     {
@@ -76,7 +76,11 @@ public class CoinManager : MonoBehaviour {
         {
             p -= v;
             PlayerPrefs.SetInt("coins", p);
-           
+            coins = p;
+            for (int i = 0; i < showCoin.Length; i++)
+            {
+                showCoin[i].text = "" + coins;
+            }
         }
 
     }

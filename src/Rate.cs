@@ -25,6 +25,7 @@ public class Rate : MonoBehaviour
     {
         if (active && Input.GetKeyDown(KeyCode.Escape))
         {
+            cancel();
         }
     }
 
@@ -56,6 +57,8 @@ public class Rate : MonoBehaviour
 
     public void cancel()
     {
+        GameObject.Find("Rate_Canvas").GetComponent<Canvas>().enabled = false;
+        active = false;
     }
 
     public void Never()

@@ -1,4 +1,3 @@
-using memoryPack;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -22,11 +22,11 @@ public class scoll_car_models : MonoBehaviour {
 		// Use this for initialization
 	void Start ()
 	{
-		// An unset key reads as 0, so a first launch stores 1 and starts on the first car. k
-		// itself stays 0 here, so the first next() raises it to 1.
+		// An unset key reads as 0, so a first launch stores 1 and starts on the first car.
 		k = PlayerPrefs.GetInt ("car_name");
 		if(k==0)
 		{
+		k = 1;
 		PlayerPrefs.SetInt ("car_name", 1);
 		}
 		
