@@ -67,12 +67,14 @@ public class HomeTests : GameTest
             (() => b.load_car_selection(), "car"), (() => b.direct_plaing_modes(), "playing_modes") })
         {
             Engine.Load(() => b = Scenes.Common());
+            Engine.Step();
             act();
             Assert.True(Shown("Loading_Canvas"));
             Engine.Step();
             Assert.Equal(scene, Application.loadedLevelName);
         }
         Engine.Load(() => b = Scenes.Common());
+        Engine.Step();
         ShareApp share = Objects.Add<ShareApp>("share");
         car_name_generation carButton = Objects.Add<car_name_generation>("4");
         LevelManager.CurruntLevel = 1;

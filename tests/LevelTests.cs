@@ -73,7 +73,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void TapButtonsSpeedUpTurnAndKeepUnderTopSpeed()
+    public void DriveWithTapButtonsSpeedsUpTurnsAndKeepsUnderTopSpeed()
     {
         Boarded();
         user.sv(1);
@@ -423,7 +423,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void FastCarIsCarriedOverTheJumpToItsDestination()
+    public void SpeedTrapJumpCarriesAFastCarToItsDestination()
     {
         Boarded();
         var (start, pivot, marker) = SpeedTrap("100");
@@ -442,7 +442,7 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void SlowCarGetsNoJump()
+    public void SpeedTrapGivesASlowCarNoJump()
     {
         Boarded();
         SpeedTrap("9");
