@@ -217,8 +217,9 @@ public static class Scenes
             detail.nos = timer.gameObject;
             detail.booster_button = booster.gameObject;
             detail.mass = 1500;
-            Objects.Add<follow_car>("follower").respawn_txt = Objects.Make("respawn_txt");
-            GameObject.Find("respawn_txt").SetActive(false);
+            GameObject respawnNote = Objects.Make("respawn_txt");
+            respawnNote.SetActive(false);
+            Objects.Add<follow_car>("follower").respawn_txt = respawnNote;
 
             checkpoint1 = Objects.Make("cp1");
             checkpoint1.transform.position = new Vector3(0, 0, 30);

@@ -55,7 +55,7 @@ namespace UnityEngine
     public class AndroidJavaObject
     {
         internal static string carriedOut;
-        readonly string className;
+        internal readonly string className;
         readonly List<string> calls = new List<string>();
 
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
@@ -80,13 +80,12 @@ namespace UnityEngine
 
     public class AndroidJavaClass : AndroidJavaObject
     {
-        readonly string name;
-        public AndroidJavaClass(string className) : base(className) { name = className; }
+        public AndroidJavaClass(string className) : base(className) { }
 
         /// <summary>A static field: a string reads as its own full name, an object as a new one of that name.</summary>
         public T GetStatic<T>(string fieldName)
         {
-            string full = name + "." + fieldName;
+            string full = className + "." + fieldName;
             return typeof(T) == typeof(string) ? (T)(object)full : (T)(object)new AndroidJavaObject(full);
         }
     }

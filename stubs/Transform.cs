@@ -64,10 +64,9 @@ namespace UnityEngine
 
         public void SetAsLastSibling()
         {
-            List<Transform> siblings = parent != null ? parent.children : null;
-            if (siblings == null) return;
-            siblings.Remove(this);
-            siblings.Add(this);
+            if (parent == null) return;
+            parent.children.Remove(this);
+            parent.children.Add(this);
         }
 
         Vector3 lossyScale { get { return parent == null ? localScale : Vector3.Scale(parent.lossyScale, localScale); } }
