@@ -70,6 +70,10 @@ public class Buttons_Event : MonoBehaviour {
         {
             Sounds.Tap();
         }
+        // Time and the audio listener are restored first, so a restart from the pause canvas does
+        // not load a frozen, silent scene.
+        Time.timeScale = 1;
+        AudioListener.pause = false;
         // Reloads the current scene by index, so scene statics such as respawn_count are reset by
         // their Start methods.
         Application.LoadLevel(Application.loadedLevel);
@@ -80,6 +84,8 @@ public class Buttons_Event : MonoBehaviour {
         {
             Sounds.Tap();
         }
+        Time.timeScale = 1;
+        AudioListener.pause = false;
         Application.LoadLevel("Levels");
     }
     public void Quit_Directly()
@@ -119,6 +125,7 @@ public class Buttons_Event : MonoBehaviour {
             Sounds.Tap();
         }
         GameObject.Find("Exit_Canvas").GetComponent<Canvas>().enabled = false;
+        GameState.Play();
     }
     public void Open_Help()
     {

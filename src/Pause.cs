@@ -11,8 +11,8 @@ public class Pause : MonoBehaviour
     public Animator animator;
     public Rigidbody2D body;
     public Vector2 velocity;
-    public Vector2 position;
-    public Vector2 angles;
+    public Vector3 position;
+    public Vector3 angles;
     RigidbodyConstraints2D constraints;
     public static bool semipause;
     public bool issemipause;

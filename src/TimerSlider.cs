@@ -65,7 +65,7 @@ public class TimerSlider : MonoBehaviour
                 if (value <= 0)
                 {
                     booster_control.istimer_ended = true;
-                    GameObject.Find("booster_button").GetComponent<Animator>().SetTrigger("normal");
+                    GameObject.Find("booster_button").GetComponent<booster_control>().normal_car_Speed();
                     v.x = 0;
                     fill.localScale = v;
 

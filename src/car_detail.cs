@@ -97,7 +97,7 @@ public class car_detail : MonoBehaviour {
                 // A scene object named "checkpoint" overrides where the car starts.
                 if (GameObject.Find("checkpoint") != null)
                 {
-                    GameObject.FindGameObjectWithTag("Player").transform.position = GameObject.Find("checkpoint").transform.position;
+                    car.transform.position = GameObject.Find("checkpoint").transform.position;
                 }
                 // Shows the respawn count held in car_detector's static field.
                 GameObject.Find("respawn_count").transform.GetChild(0).GetComponent<Text>().text = car_detector.respawn_count.ToString();

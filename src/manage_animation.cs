@@ -4,10 +4,11 @@ public class manage_animation : MonoBehaviour {
 
     
   private static Transform me;
+  private static float scale_z;
 
     /// <summary>
     /// Stretches the marker's z scale from point1 to point2, assuming a unit length of 50; with z
-    /// scale 2 and a distance of 100, z becomes 0.5 * 2 = 1.
+    /// scale 2 at Start and a distance of 100, z becomes 0.5 * 2 = 1.
     /// </summary>
     public static void set_point(Vector3 point1, Vector3 point2,parent_follower p)       
     {
@@ -15,7 +16,7 @@ public class manage_animation : MonoBehaviour {
         me.position = point1;
         me.LookAt(point2);
         Vector3 angles = me.localScale;
-        angles.z = (1 / angles.z);
+        angles.z = (1 / scale_z);
         angles.z = angles.z * (Vector3.Distance(point1, point2)/50);
         me.localScale = angles;
         p.destination = point2;
@@ -25,6 +26,7 @@ public class manage_animation : MonoBehaviour {
     void Start()
     {
         me = this.transform;
+        scale_z = me.localScale.z;
     }
 
     void Update()

@@ -19,6 +19,7 @@ public class slowdown : MonoBehaviour {
 		touched = false;
 		Time.timeScale = 1;
 		monitor_car = false;
+		triggered = false;
 	}
 
 	void Update () {

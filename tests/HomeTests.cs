@@ -39,6 +39,7 @@ public class HomeTests : GameTest
             Assert.Equal(step.open, Shown(step.canvas));
             Assert.Equal(taps + (step.tap ? 1 : 0), Played.Count);
         }
+        Assert.True(GameState.isPlaying());
         b.Quit();
         Assert.True(GameState.isPaused());
         b.Quit_Yes();

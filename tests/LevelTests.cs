@@ -187,6 +187,7 @@ public class LevelTests : GameTest
         Engine.Run(1.1f);
         Assert.Equal((Color.red, "timeout"), (fill.color, Triggers(timer.gameObject).Last()));
         Engine.Run(4);
+        Assert.Equal((3000f, 250f, 1000f, false), (cc.m_FullTorqueOverAllWheels, cc.m_Topspeed, Body.mass, booster_control.boostclick));
         Assert.True(booster_control.istimer_ended);
         Assert.Equal(0, fill.transform.localScale.x);
         Assert.Equal("normal", Triggers(booster.gameObject).Last());
@@ -439,6 +440,10 @@ public class LevelTests : GameTest
         Engine.Step();
         Assert.False(Body.isKinematic || car.GetComponent<parent_follower>().enabled);
         Assert.Equal(new Vector3(0, 0, 2), Body.velocity);
+        car.transform.position = new Vector3(0, 0, 20);
+        Engine.Touch(car, start);
+        Engine.Touch(car, GameObject.Find("100"));
+        Assert.InRange(marker.transform.localScale.z, 0.79f, 0.81f);
     }
 
     [Fact]
@@ -459,6 +464,8 @@ public class LevelTests : GameTest
         body.velocity = new Vector2(1, 2);
         Animator spin = coin.AddComponent<Animator>();
         coin.AddComponent<Pause>();
+        coin.transform.eulerAngles = new Vector3(0, 0, 30);
+        coin.transform.position = new Vector3(0, 0, 1);
         Engine.Step();
         Buttons_Event b = Object.FindObjectOfType<Buttons_Event>();
         user.sv(1);
@@ -469,13 +476,20 @@ public class LevelTests : GameTest
         Assert.Equal((RigidbodyConstraints2D.FreezeAll, false), (body.constraints, spin.enabled));
         coin.transform.position = new Vector3(5, 5, 0);
         Engine.Run(1);
-        Assert.Equal(Vector3.zero, coin.transform.position);
+        Assert.Equal((Vector3.forward, 30.0), (coin.transform.position, System.Math.Round(coin.transform.eulerAngles.z, 3)));
         Assert.Equal(at, car.transform.position);
         b.Resume();
         Assert.Equal((1f, false, true, false), (Time.timeScale, Shown("Pause_Canvas"), GameState.isPlaying(), AudioListener.pause));
         Engine.Step();
         Assert.Equal((RigidbodyConstraints2D.None, 1f, 2f, true), (body.constraints, body.velocity.x, body.velocity.y, spin.enabled));
         Assert.NotEqual(at, car.transform.position);
+        b.Pause();
+        b.Levels();
+        Assert.Equal((1f, false), (Time.timeScale, AudioListener.pause));
+        Time.timeScale = 0;
+        AudioListener.pause = true;
+        b.Restart();
+        Assert.Equal((1f, false), (Time.timeScale, AudioListener.pause));
     }
 
     [Fact]
