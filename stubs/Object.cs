@@ -26,14 +26,18 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) { Destroy(obj, 0); }
 
-        /// <summary>Destroys the object now, or after that many seconds of scaled time.</summary>
+        /// <summary>Destroys the object at the end of the frame, or after that many seconds of scaled time.</summary>
         public static void Destroy(Object obj, float t)
         {
+            if (obj != null) Engine.destroys.Add((Engine.time + t, obj));
+        }
+
+        internal static void DestroyNow(Object obj)
+        {
             if (obj == null) return;
-            if (t > 0) { Engine.destroys.Add((Engine.time + t, obj)); return; }
             if (obj is GameObject go)
             {
-                foreach (Transform child in go.transform.children.ToList()) Destroy(child.gameObject);
+                foreach (Transform child in go.transform.children.ToList()) DestroyNow(child.gameObject);
                 foreach (Component c in go.components) c.destroyed = true;
                 go.transform.parent?.children.Remove(go.transform);
                 GameObject.all.Remove(go);

@@ -39,8 +39,10 @@ public class LevelTests : GameTest
         Assert.True(detail.drive_button.activeInHierarchy);
         Engine.Touch(man, hotspot, "Exit");
         Assert.False(detail.drive_button.activeInHierarchy);
+        Objects.Make("checkpoint").transform.position = new Vector3(0, 0, 9);
         detail.car1();
         Engine.Step();
+        Assert.Equal(new Vector3(0, 0, 9), car.transform.position);
         Assert.Equal((200, "200"), (PlayerPrefs.GetInt("coins"), Text("coins")));
         Assert.Same(car, GameObject.FindGameObjectWithTag("Player"));
         Assert.True(man == null);
@@ -308,7 +310,6 @@ public class LevelTests : GameTest
         LevelManager.CurruntLevel = 1;
         Boarded();
         Engine.Touch(car, finish);
-        Assert.True(finish == null);
         Assert.Equal(2, PlayerPrefs.GetInt("Level"));
         var bonus = new List<string>();
         for (int i = 0; i < 70; i++)
@@ -316,7 +317,7 @@ public class LevelTests : GameTest
             Engine.Step();
             bonus.Add(Text("bonus"));
         }
-        Assert.Equal(RigidbodyConstraints.None, Body.constraints);
+        Assert.Equal((RigidbodyConstraints.None, true), (Body.constraints, finish == null));
         Assert.False(Shown("Level_Completed"));
         for (int i = 0; i < 200; i++)
         {
@@ -343,9 +344,8 @@ public class LevelTests : GameTest
         Canvas over = Objects.Add<Canvas>("game_over_screen", null, "gameover");
         over.enabled = false;
         Engine.Touch(car, pit);
-        Assert.True(pit == null);
         Engine.Run(2.6f);
-        Assert.True(over.enabled);
+        Assert.True(over.enabled && pit == null);
         Assert.Equal(RigidbodyConstraints.FreezeAll, Body.constraints);
     }
 
