@@ -51,14 +51,13 @@ namespace UnityEngine
         internal static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 
         /// <summary>Turns z degrees about z, then x about x, then y about y.</summary>
-        public static Quaternion Euler(Vector3 e)
+        internal static Quaternion Euler(Vector3 e)
         {
             float hx = e.x * Mathf.Deg2Rad / 2, hy = e.y * Mathf.Deg2Rad / 2, hz = e.z * Mathf.Deg2Rad / 2;
             return new Quaternion(0, (float)Math.Sin(hy), 0, (float)Math.Cos(hy))
                 * new Quaternion((float)Math.Sin(hx), 0, 0, (float)Math.Cos(hx))
                 * new Quaternion(0, 0, (float)Math.Sin(hz), (float)Math.Cos(hz));
         }
-        public static Quaternion Euler(float x, float y, float z) { return Euler(new Vector3(x, y, z)); }
 
         /// <summary>The angles Euler takes back to this rotation, each in 0..360.</summary>
         public Vector3 eulerAngles

@@ -57,7 +57,7 @@ namespace UnityEngine
         {
             Vector3 d = worldPosition - position;
             if (d.magnitude == 0) return;
-            rotation = Quaternion.Euler(-Mathf.Asin(d.y / d.magnitude) * Mathf.Rad2Deg, Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg, 0);
+            rotation = Quaternion.Euler(new Vector3(-Mathf.Asin(d.y / d.magnitude) * Mathf.Rad2Deg, Mathf.Atan2(d.x, d.z) * Mathf.Rad2Deg, 0));
         }
 
         public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
