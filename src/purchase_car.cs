@@ -16,7 +16,7 @@ public class purchase_car : MonoBehaviour {
         string selectedcars = GameObject.FindGameObjectWithTag("price").GetComponent<Text>().text;
         if (selectedcars == "FREE")
         {
-            selectedcars = 0.ToString();
+            selectedcars = "0";
         }
         if (CoinManager.GetCoins() >= int.Parse(selectedcars))
             {

@@ -1,1 +1,1 @@
-using System.Collections;using System.Collections.Generic;using UnityEngine;public class timescale_control:MonoBehaviour{public timescale_control(){}void Start(){}void Update(){}void OnTriggerEnter(Collider other){if(other.gameObject.name=="Player"){Time.timeScale=5;}}}
+using System.Collections;using System.Collections.Generic;using UnityEngine;public class timescale_control:MonoBehaviour{void Start(){}void Update(){}void OnTriggerEnter(Collider other){if(other.gameObject.name=="Player"){Time.timeScale=5;}}}
