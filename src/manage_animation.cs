@@ -12,13 +12,13 @@ public class manage_animation : MonoBehaviour {
     /// </summary>
     public static void set_point(Vector3 point1, Vector3 point2,parent_follower p)       
     {
-        p.setup(me.transform.GetChild(0));
+        p.setup(me.GetChild(0));
         me.position = point1;
         me.LookAt(point2);
-        Vector3 angles = me.localScale;
-        angles.z = (1 / scale_z);
-        angles.z = angles.z * (Vector3.Distance(point1, point2)/50);
-        me.localScale = angles;
+        Vector3 scale = me.localScale;
+        scale.z = (1 / scale_z);
+        scale.z = scale.z * (Vector3.Distance(point1, point2)/50);
+        me.localScale = scale;
         p.destination = point2;
 
     }

@@ -14,8 +14,7 @@ public class mycontrols : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-       int maplayerPref=PlayerPrefs.GetInt("mycontrols");
-        sync(maplayerPref);
+        sync(PlayerPrefs.GetInt("mycontrols"));
     }
 
     /// <summary>

@@ -31,7 +31,7 @@ public class purchase_car : MonoBehaviour {
             {
                 if (GameObject.Find("Capsule").transform.GetChild(i).gameObject.activeInHierarchy)
                 {
-                    selectedcars =GameObject.Find("Capsule").transform.GetChild(i).gameObject.transform.name;
+                    selectedcars =GameObject.Find("Capsule").transform.GetChild(i).name;
                 }
             }
 
