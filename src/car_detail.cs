@@ -87,9 +87,10 @@ public class car_detail : MonoBehaviour {
                 car.transform.Find("player").tag = "target";
                 // Every car_detail object is destroyed, this car included, so no other car can be
                 // boarded and this script runs only once.
-                foreach(car_detail detail in FindObjectsOfType<car_detail>())
+                car_detail[] ae1 = FindObjectsOfType<car_detail>();
+                foreach(car_detail h in ae1)
                 {
-                    Destroy(detail.gameObject);
+                    Destroy(h.gameObject);
                 }
                 drive_button.SetActive(false);
                

@@ -16,7 +16,7 @@ public class purchase_car : MonoBehaviour {
         string selectedcars = GameObject.FindGameObjectWithTag("price").GetComponent<Text>().text;
         if (selectedcars == "FREE")
         {
-            selectedcars = "0";
+            selectedcars = 0.ToString();
         }
         if (CoinManager.GetCoins() >= int.Parse(selectedcars))
             {
@@ -31,7 +31,7 @@ public class purchase_car : MonoBehaviour {
             {
                 if (GameObject.Find("Capsule").transform.GetChild(i).gameObject.activeInHierarchy)
                 {
-                    selectedcars =GameObject.Find("Capsule").transform.GetChild(i).name;
+                    selectedcars =GameObject.Find("Capsule").transform.GetChild(i).gameObject.transform.name;
                 }
             }
 

@@ -120,9 +120,9 @@ public class scoll_car_models : MonoBehaviour {
 					status.GetComponent<Text>().text = "LOCKED";
 					// Keys differ from car to car, and some do not follow the car name. They must
 					// match whatever writes them on purchase.
-					int tocus = PlayerPrefs.GetInt ("Tocus");
+					int blue = PlayerPrefs.GetInt ("Tocus");
 				
-					if(tocus == 1)
+					if(blue == 1)
 					{
 						Lock.SetActive(false);
 						car_price.SetActive(false);
@@ -334,9 +334,9 @@ public class scoll_car_models : MonoBehaviour {
 					carname.GetComponent<Text>().text = "LIGHT WAVE";
 					price.GetComponent<Text>().text = "6400";
 					status.GetComponent<Text>().text = "LOCKED";
-					int lambhogini = PlayerPrefs.GetInt ("lambhogini");
+					int yellow = PlayerPrefs.GetInt ("lambhogini");
 				
-					if(lambhogini == 1)
+					if(yellow == 1)
 					{
 
 						Lock.SetActive(false);
@@ -419,9 +419,9 @@ public class scoll_car_models : MonoBehaviour {
 					carname.GetComponent<Text>().text = "ZEUS";
 					price.GetComponent<Text>().text = "800";
 					status.GetComponent<Text>().text = "LOCKED";
-					int tocus = PlayerPrefs.GetInt ("Tocus");
+					int blue = PlayerPrefs.GetInt ("Tocus");
 				
-					if(tocus == 1)
+					if(blue == 1)
 					{
 						Lock.SetActive(false);
 						car_price.SetActive(false);
@@ -632,9 +632,9 @@ public class scoll_car_models : MonoBehaviour {
 					carname.GetComponent<Text>().text = "LIGHT WAVE";
 					price.GetComponent<Text>().text = "6400";
 					status.GetComponent<Text>().text = "LOCKED";
-					int lambhogini = PlayerPrefs.GetInt ("lambhogini");
+					int yellow = PlayerPrefs.GetInt ("lambhogini");
 				
-					if(lambhogini == 1)
+					if(yellow == 1)
 					{
 
 						Lock.SetActive(false);
